@@ -1,0 +1,64 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class PointsController : MonoBehaviour
+{
+	public GameObject PointsText;
+	[NonSerialized]
+	public static int points;
+	private int pointsLoad;
+
+	public virtual void Awake()
+	{
+		Type type = GetType();
+		int instanceCount = UnityEngine.Object.FindObjectsOfType(type).Length;
+		if (instanceCount > 1)
+		{
+			Debug.Log("destroying this duplicate of PointsController");
+			UnityEngine.Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void Start()
+	{
+		pointsLoad = PlayerPrefs.GetInt("Points");
+		Debug.Log(RuntimeServices.op_Addition("pointsload = ", pointsLoad));
+		if (pointsLoad > 0)
+		{
+			points = pointsLoad;
+		}
+		UpdateScore();
+	}
+
+	public virtual void IncreasePoints()
+	{
+		points += 10;
+		Debug.Log("increase score");
+		PointsText.GetComponent<Text>().text = points.ToString();
+	}
+
+	public virtual void UpdateScore()
+	{
+		PointsText.GetComponent<Text>().text = points.ToString();
+	}
+
+	public virtual void SavePoints()
+	{
+		Debug.Log(RuntimeServices.op_Addition("saving points to PlayerPrefs - ", points));
+		PlayerPrefs.SetInt("Points", points);
+	}
+
+	public virtual void RemovePoints(int removeAmt)
+	{
+		points -= removeAmt;
+		UpdateScore();
+		SavePoints();
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class StretchToTarget : MonoBehaviour
+{
+	public virtual void Main()
+	{
+	}
+}
