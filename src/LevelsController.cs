@@ -16,6 +16,7 @@ public class LevelsController : MonoBehaviour
 				Debug.Log("destroying this duplicate of LevelsController");
 				Object.Destroy(this.gameObject);
 			}
+			else Object.DontDestroyOnLoad(this.gameObject);
 		}
 		public   virtual void  Start ()
 		{

@@ -6,7 +6,7 @@ using UnityEngine;
 public class PlayerControllerScript : MonoBehaviour
 {
     float nextFire;
-    GameObject fireFrom;
+    public GameObject fireFrom;
     GameControllerScript gameController;
     float bulletDelay = 0.4F;
     

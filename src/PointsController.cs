@@ -20,6 +20,10 @@ public class PointsController : MonoBehaviour
 			Debug.Log("destroying this duplicate of PointsController");
 			UnityEngine.Object.Destroy(gameObject);
 		}
+		else
+		{
+			UnityEngine.Object.DontDestroyOnLoad(gameObject);
+		}
 	}
 
 	public virtual void Start()
