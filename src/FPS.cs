@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -30,7 +29,7 @@ public class FPS : MonoBehaviour
 		frames++;
 		if (!(timeleft > 0))
 		{
-			TheGUIText.GetComponent<Text>().text = RuntimeServices.op_Addition(string.Empty, (accum / frames).ToString("f2"));
+			TheGUIText.GetComponent<Text>().text = (accum / frames).ToString("f2");
 			timeleft = updateInterval;
 			accum = 0;
 			frames = 0;

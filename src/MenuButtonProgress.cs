@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -13,8 +12,8 @@ public class MenuButtonProgress : MonoBehaviour
 
 	public virtual void Start()
 	{
-		levelProgress = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", levelButtonNum), "StarsCollected"));
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("level progress forr ", levelButtonNum), " = "), levelProgress));
+		levelProgress = PlayerPrefs.GetInt("Level" + levelButtonNum + "StarsCollected");
+		Debug.Log("level progress forr " + levelButtonNum + " = " + levelProgress);
 		if (levelProgress != 0)
 		{
 			if (levelProgress == 3)
@@ -35,7 +34,7 @@ public class MenuButtonProgress : MonoBehaviour
 		}
 		else
 		{
-			Debug.Log(RuntimeServices.op_Addition("There is no progress on level ", levelButtonNum));
+			Debug.Log("There is no progress on level " + levelButtonNum);
 		}
 	}
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -32,11 +31,11 @@ public class PlayerSelectController : MonoBehaviour
 		PointsController = GameObject.Find("PointsController").GetComponent<PointsController>();
 		BoughtText.SetActive(false);
 		LevelsController.HideLoadingDialog();
-		Debug.Log(RuntimeServices.op_Addition("character2 = ", characters[2]));
+		Debug.Log("character2 = " + characters[2]);
 		for (int i = 0; i < characters.Length; i++)
 		{
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("the character", i), " = "), characters[i]));
-			if (PlayerPrefs.GetInt(RuntimeServices.op_Addition(characters[i], "Unlocked")) == 1)
+			Debug.Log("the character" + i + " = " + characters[i]);
+			if (PlayerPrefs.GetInt(characters[i] + "Unlocked") == 1)
 			{
 				characterUnlockedStatus.Add(true);
 			}
@@ -66,7 +65,7 @@ public class PlayerSelectController : MonoBehaviour
 		TitleText.GetComponent<Text>().text = characterTitles[selectedCharacterNum];
 		PriceText.GetComponent<Text>().text = Convert.ToString(characterPrices[selectedCharacterNum]);
 		currentCharacterName = characters[selectedCharacterNum];
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("price = ", characterPrices[selectedCharacterNum]), " points = "), global::PointsController.points));
+		Debug.Log("price = " + characterPrices[selectedCharacterNum] + " points = " + global::PointsController.points);
 		Button btn = BuyBtn.GetComponent<Button>();
 		if (global::PointsController.points >= characterPrices[selectedCharacterNum])
 		{
@@ -77,7 +76,7 @@ public class PlayerSelectController : MonoBehaviour
 			btn.interactable = false;
 			Debug.Log("interactable!");
 		}
-		Debug.Log(RuntimeServices.op_Addition("showing character ", selectedCharacterNum));
+		Debug.Log("showing character " + selectedCharacterNum);
 		if (characterUnlockedStatus[selectedCharacterNum] == alreadyUnlocked)
 		{
 			BuyBtn.SetActive(false);
@@ -125,8 +124,8 @@ public class PlayerSelectController : MonoBehaviour
 		int characterPrice = characterPrices[currentCharacterNum];
 		if (global::PointsController.points >= characterPrice)
 		{
-			Debug.Log(RuntimeServices.op_Addition("we have bought a character for ", characterPrice));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(characters[currentCharacterNum], "Unlocked"), 1);
+			Debug.Log("we have bought a character for " + characterPrice);
+			PlayerPrefs.SetInt(characters[currentCharacterNum] + "Unlocked", 1);
 			characterUnlockedStatus[currentCharacterNum] = true;
 			PointsController.RemovePoints(characterPrice);
 			PriceText.SetActive(false);

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -29,7 +28,7 @@ public class PointsController : MonoBehaviour
 	public virtual void Start()
 	{
 		pointsLoad = PlayerPrefs.GetInt("Points");
-		Debug.Log(RuntimeServices.op_Addition("pointsload = ", pointsLoad));
+		Debug.Log("pointsload = " + pointsLoad);
 		if (pointsLoad > 0)
 		{
 			points = pointsLoad;
@@ -51,7 +50,7 @@ public class PointsController : MonoBehaviour
 
 	public virtual void SavePoints()
 	{
-		Debug.Log(RuntimeServices.op_Addition("saving points to PlayerPrefs - ", points));
+		Debug.Log("saving points to PlayerPrefs - " + points);
 		PlayerPrefs.SetInt("Points", points);
 	}
 

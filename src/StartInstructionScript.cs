@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -30,7 +29,7 @@ public class StartInstructionScript : MonoBehaviour
 	{
 		foreach (GameObject instructionObj in InstructionStepObjs)
 		{
-			Debug.Log(RuntimeServices.op_Addition("hiding obj ", instructionObj.name));
+			Debug.Log("hiding obj " + instructionObj.name);
 			instructionObj.SetActive(false);
 		}
 	}
@@ -39,7 +38,7 @@ public class StartInstructionScript : MonoBehaviour
 	{
 		HideAllInstructions();
 		currentInstruction++;
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("currentInstruction = ", currentInstruction), ". length = "), InstructionStepObjs.Length));
+		Debug.Log("currentInstruction = " + currentInstruction + ". length = " + InstructionStepObjs.Length);
 		if (currentInstruction >= InstructionStepObjs.Length)
 		{
 			Debug.Log("finish instructions");
