@@ -12,7 +12,7 @@ public class LevelsController : MonoBehaviour
 		}
 		public   virtual void  Awake ()
 		{
-			if (((object[])(Object.FindObjectsOfType(this.GetType()))).Length > 1) {
+			if (Object.FindObjectsOfType(this.GetType()).Length > 1) {
 				Debug.Log("destroying this duplicate of LevelsController");
 				Object.Destroy(this.gameObject);
 			}

@@ -85,8 +85,8 @@ public class PlayerControllerScript : MonoBehaviour
                Vfx.SetActive(false);
                isAlive=false;
 
-         GameObject thisGameObject=(GameObject)Instantiate (Resources.Load("ExitSparks", typeof(GameObject)), new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z), Quaternion.Euler(-90,0,0));
-        Destroy (thisGameObject, 1.0F);//remove it after a while
+         GameObject exitSparks=(GameObject)Instantiate (Resources.Load("ExitSparks", typeof(GameObject)), new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z), Quaternion.Euler(-90,0,0));
+        Destroy (exitSparks, 1.0F);//remove it after a while
     }
 
      public  virtual void  PlayerReset ()

@@ -33,7 +33,6 @@ public class PlayerMovementScript : MonoBehaviour
     public   virtual void  FixedUpdate ()
     {
 
-        bool thisTrue=true;
         bool touchLeft=false ;
         bool touchRight=false ;
 
@@ -55,8 +54,8 @@ public class PlayerMovementScript : MonoBehaviour
 			}
 		}
 
-        if (!GameControllerScript.isPaused && PlayerController.isAlive==thisTrue) {
-            if ((Input.GetKey("left") || Input.GetKey ("a") || touchLeft==thisTrue) ) {
+        if (!GameControllerScript.isPaused && PlayerController.isAlive) {
+            if ((Input.GetKey("left") || Input.GetKey ("a") || touchLeft) ) {
                 rb. AddTorque (0, -rotationSpeed, 0);
                 rb.AddRelativeForce (Vector3.forward * speed);
                 //particles
@@ -64,7 +63,7 @@ public class PlayerMovementScript : MonoBehaviour
             }else{
                 ParticleThrustSystemL.emissionRate=0;
             }
-            if (  (Input.GetKey("right") ||  Input.GetKey ("d")  || touchRight==thisTrue)) {
+            if (  (Input.GetKey("right") ||  Input.GetKey ("d")  || touchRight)) {
                 rb. AddTorque (0, rotationSpeed, 0);
                 rb.AddRelativeForce (Vector3.forward * speed);
                 ParticleThrustSystemR.emissionRate=100;

@@ -56,7 +56,6 @@ public class PlayerSelectController : MonoBehaviour
 
 	public virtual void ShowSelectedCharacter(int selectedCharacterNum)
 	{
-		bool alreadyUnlocked = true;
 		for (int i = 0; i < characterObjs.Length; i++)
 		{
 			characterObjs[i].SetActive(false);
@@ -65,9 +64,9 @@ public class PlayerSelectController : MonoBehaviour
 		TitleText.GetComponent<Text>().text = characterTitles[selectedCharacterNum];
 		PriceText.GetComponent<Text>().text = Convert.ToString(characterPrices[selectedCharacterNum]);
 		currentCharacterName = characters[selectedCharacterNum];
-		Debug.Log("price = " + characterPrices[selectedCharacterNum] + " points = " + global::PointsController.points);
+		Debug.Log("price = " + characterPrices[selectedCharacterNum] + " points = " + PointsController.points);
 		Button btn = BuyBtn.GetComponent<Button>();
-		if (global::PointsController.points >= characterPrices[selectedCharacterNum])
+		if (PointsController.points >= characterPrices[selectedCharacterNum])
 		{
 			btn.interactable = true;
 		}
@@ -77,14 +76,13 @@ public class PlayerSelectController : MonoBehaviour
 			Debug.Log("interactable!");
 		}
 		Debug.Log("showing character " + selectedCharacterNum);
-		if (characterUnlockedStatus[selectedCharacterNum] == alreadyUnlocked)
+		if (characterUnlockedStatus[selectedCharacterNum])
 		{
 			BuyBtn.SetActive(false);
 			PriceText.SetActive(false);
 			PriceTextIcon.SetActive(false);
 			BoughtText.SetActive(true);
-			Button componentTwo = PlayBtn.GetComponent<Button>();
-			componentTwo.interactable = true;
+			PlayBtn.GetComponent<Button>().interactable = true;
 		}
 		else
 		{
@@ -92,8 +90,7 @@ public class PlayerSelectController : MonoBehaviour
 			PriceText.SetActive(true);
 			PriceTextIcon.SetActive(true);
 			BoughtText.SetActive(false);
-			Button componentOne = PlayBtn.GetComponent<Button>();
-			componentOne.interactable = false;
+			PlayBtn.GetComponent<Button>().interactable = false;
 		}
 	}
 
@@ -122,7 +119,7 @@ public class PlayerSelectController : MonoBehaviour
 	public virtual void BuyCharacter()
 	{
 		int characterPrice = characterPrices[currentCharacterNum];
-		if (global::PointsController.points >= characterPrice)
+		if (PointsController.points >= characterPrice)
 		{
 			Debug.Log("we have bought a character for " + characterPrice);
 			PlayerPrefs.SetInt(characters[currentCharacterNum] + "Unlocked", 1);
@@ -132,8 +129,7 @@ public class PlayerSelectController : MonoBehaviour
 			PriceTextIcon.SetActive(false);
 			BuyBtn.SetActive(false);
 			BoughtText.SetActive(true);
-			Button btn = PlayBtn.GetComponent<Button>();
-			btn.interactable = true;
+			PlayBtn.GetComponent<Button>().interactable = true;
 		}
 	}
 

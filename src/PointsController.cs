@@ -12,9 +12,7 @@ public class PointsController : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		Type type = GetType();
-		int instanceCount = UnityEngine.Object.FindObjectsOfType(type).Length;
-		if (instanceCount > 1)
+		if (UnityEngine.Object.FindObjectsOfType(GetType()).Length > 1)
 		{
 			Debug.Log("destroying this duplicate of PointsController");
 			UnityEngine.Object.Destroy(gameObject);

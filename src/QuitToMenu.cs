@@ -14,8 +14,7 @@ public class QuitToMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool autoPlayCondition = true;
-		if (Input.GetKeyDown(KeyCode.Escape) == autoPlayCondition)
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			LoadMainMenuScene();
 		}

@@ -40,8 +40,7 @@ public class TimerScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool bloomCondition = true;
-		if (timerActive == bloomCondition)
+		if (timerActive)
 		{
 			if (!(miliseconds > 0))
 			{
@@ -60,7 +59,7 @@ public class TimerScript : MonoBehaviour
 		}
 		timeRemaining = string.Format("{0:00}:{1:00}", minutes, seconds);
 		timerText.text = timeRemaining;
-		if (minutes <= 0 && timerActive == bloomCondition)
+		if (minutes <= 0 && timerActive)
 		{
 			if (seconds <= 20 && endStatus < 1)
 			{
