@@ -34,8 +34,4 @@ public class AutoType : MonoBehaviour
 			yield return new WaitForSeconds(letterPause);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -55,8 +55,4 @@ public class BlinkUI : MonoBehaviour
 		objRenderer.alpha = 1;
 		CancelInvoke("TimedTick");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

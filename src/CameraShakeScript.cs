@@ -28,8 +28,4 @@ public class CameraShakeScript : MonoBehaviour
 		}
 		transform.position = restPosition;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

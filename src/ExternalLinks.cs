@@ -33,8 +33,4 @@ public class ExternalLinks : MonoBehaviour
 	{
 		Application.OpenURL("http://www.newgrounds.com/audio/listen/522212");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -35,8 +35,4 @@ public class FPS : MonoBehaviour
 			frames = 0;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -54,8 +54,4 @@ public class GameControllerScript : MonoBehaviour
 		yield return new WaitForSeconds(1);
 		StartCoroutine(LevelsController.LoadLevel(LevelsController.currentLevel));
 	}
-
-	public virtual void Main()
-	{
-	}
 }

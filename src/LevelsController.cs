@@ -7,9 +7,6 @@ public class LevelsController : MonoBehaviour
 		public  int numLevels;
 		public int currentLevel;
         public  GameObject LoadingDialog;
-		public     LevelsController ():base()
-		{
-		}
 		public   virtual void  Awake ()
 		{
 			if (Object.FindObjectsOfType(this.GetType()).Length > 1) {
@@ -60,7 +57,4 @@ public class LevelsController : MonoBehaviour
             Debug.Log("hide loading");
             LoadingDialog.SetActive(false);
         }
-		public   virtual void  Main ()
-		{
-		}
 }

@@ -41,8 +41,4 @@ public class MenuButtonProgress : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-
-	public virtual void Main()
-	{
-	}
 }

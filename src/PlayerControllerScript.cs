@@ -22,9 +22,6 @@ public class PlayerControllerScript : MonoBehaviour
 
     public bool isAlive = true;
 
-    public     PlayerControllerScript ():base()
-       {
-       }
     public   virtual void  Awake ()
     {
         gameController = GameObject.Find("GameController").GetComponent<GameControllerScript>();
@@ -108,10 +105,4 @@ public class PlayerControllerScript : MonoBehaviour
 		
        
      }
-
-	public   virtual void  Main ()
-	{
-
-       
-    }
 }

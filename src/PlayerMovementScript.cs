@@ -16,9 +16,6 @@ public class PlayerMovementScript : MonoBehaviour
 
     
 
-    public   PlayerMovementScript ():base()
-    {
-    }
     public   virtual void  Start ()
     {
         gameController = GameObject.Find("GameController").GetComponent<GameControllerScript>();
@@ -73,8 +70,5 @@ public class PlayerMovementScript : MonoBehaviour
 
         }
 
-    }
-    public   virtual void  Main ()
-    {
     }
 }

@@ -132,8 +132,4 @@ public class PlayerSelectController : MonoBehaviour
 			PlayBtn.GetComponent<Button>().interactable = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

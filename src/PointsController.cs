@@ -58,8 +58,4 @@ public class PointsController : MonoBehaviour
 		UpdateScore();
 		SavePoints();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

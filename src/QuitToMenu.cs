@@ -26,8 +26,4 @@ public class QuitToMenu : MonoBehaviour
 		PointsController.SavePoints();
 		SceneManager.LoadScene("Intro");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

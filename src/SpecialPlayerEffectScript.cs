@@ -34,8 +34,4 @@ public class SpecialPlayerEffectScript : MonoBehaviour
 		yield return new WaitForSeconds(2);
 		SpecialParticleObj.SetActive(false);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -16,8 +16,4 @@ public class SpinScript : MonoBehaviour
 	{
 		transform.Rotate(spinX * Time.deltaTime, spinY * Time.deltaTime, spinZ * Time.deltaTime, Space.Self);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -17,8 +17,4 @@ public class SpinUI : MonoBehaviour
 	{
 		rb.rotation = rb.rotation + spinAmt;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

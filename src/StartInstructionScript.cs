@@ -51,8 +51,4 @@ public class StartInstructionScript : MonoBehaviour
 			InstructionStepObjs[currentInstruction].SetActive(true);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

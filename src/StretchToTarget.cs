@@ -4,7 +4,4 @@ using UnityEngine;
 [Serializable]
 public class StretchToTarget : MonoBehaviour
 {
-	public virtual void Main()
-	{
-	}
 }

@@ -119,8 +119,4 @@ public class TimerScript : MonoBehaviour
 			seconds = 10;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
